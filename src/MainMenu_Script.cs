@@ -90,6 +90,8 @@ public class MainMenu_Script : MonoBehaviour
 					Application.OpenURL(url);
 				break;
 		case "Bot Selection Next":
+					BotSelection.SetActive(false);
+					bulletWindow.SetActive(true);
 				break;
 		case "Bot Selection Back":
 					BotSelection.SetActive(false);

@@ -83,7 +83,7 @@ public class PlayerSelection_Script : MonoBehaviour {
 
 			this.gameObject.SetActive (false);
 		}
-		if(BIKEIndex == 0)
+		if(BIKEIndex == 0 || PlayerPrefs.GetInt("isBIKE" + BIKEIndex +"Purchased", 0) == 0)
 		{
 			return;
 		}

@@ -48,4 +48,11 @@ static class Play
 	{
 		return GameObject.Find (name);
 	}
+
+	public static string Text (string name)
+	{
+		return GameObject.Find (name).GetComponent<UnityEngine.UI.Text> ().text;
+	}
+
+	public static int Coins { get { return PlayerPrefs.GetInt ("TotalCoins"); } }
 }
