@@ -145,8 +145,6 @@ public static class Scenes
 		walk.target2 = Make ("target2").transform;
 		walk.target2.position = new Vector3 (10, 0, 0);
 
-		Make ("GameController").AddComponent<GameController> ();
-
 		GameObject canvas = Make ("Canvas");
 		GuiController gui = canvas.AddComponent<GuiController> ();
 		GameObject play = gui.GamePlayPanel = Make ("GamePlayPanel", canvas);
@@ -170,6 +168,7 @@ public static class Scenes
 		gui.timeBonusText = Label ("timeBonusText", complete);
 		gui.totalScoreText = Label ("totalScoreText", complete);
 		gui.settingPannel = Make ("settingPannel", canvas, false);
+		Make ("GameController").AddComponent<GameController> ();
 		gui.ammoGen = Make ("ammoGen");
 		gui.ammoGen.transform.position = new Vector3 (5, 0, 5);
 		spawnPickUps spawner = gui.ammoGen.AddComponent<spawnPickUps> ();

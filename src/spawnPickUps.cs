@@ -2,14 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// Enabled by GuiController 4 seconds into the level; from then on a copy of pickUp appears at this
-/// object's position every spawnTime seconds.
+/// object's position, then again every spawnTime seconds.
 /// </summary>
 public class spawnPickUps : MonoBehaviour {
 	public GameObject pickUp;
 	public float spawnTime = 5f;
 
 	void Start () {
-		InvokeRepeating ("Spawn", spawnTime, spawnTime);
+		InvokeRepeating ("Spawn", 0f, spawnTime);
 	}
 
 	void Spawn()
