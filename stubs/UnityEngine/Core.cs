@@ -189,8 +189,14 @@ namespace UnityEngine
 			if (Engine.building)
 				return;
 			foreach (GameObject g in tree.Where (g => g.activeInHierarchy && !wasActive.Contains (g)))
-				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour> ().ToList ())
-					b.Wake ();
+				g.Wake ();
+		}
+
+		// Awake (the first time) and OnEnable for each script of an object that has become active.
+		internal void Wake ()
+		{
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour> ().ToList ())
+				b.Wake ();
 		}
 
 		public void SendMessage (string methodName, object value)
@@ -297,8 +303,7 @@ namespace UnityEngine
 			building = false;
 			Console.WriteLine ("scene: " + sceneName);
 			foreach (GameObject g in objects.Where (g => g.activeInHierarchy).ToList ())
-				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour> ().ToList ())
-					b.Wake ();
+				g.Wake ();
 		}
 
 		public static void Press (KeyCode pressed)
