@@ -97,6 +97,15 @@ public class MainMenu_Script : MonoBehaviour
 					BotSelection.SetActive(false);
 					gameObject.SetActive(true);
 				break;
+		case "Bots 2":
+					PlayerPrefs.SetInt("Bots",2);
+				break;
+		case "Bots 3":
+					PlayerPrefs.SetInt("Bots",3);
+				break;
+		case "Bots 5":
+					PlayerPrefs.SetInt("Bots",5);
+				break;
 		case "More":
 					string urlMore ="https://play.google.com/store/apps/developer?id=Example+Studio";
 					Application.OpenURL(urlMore);

@@ -189,10 +189,13 @@ public class MissionTests
 	[InlineData (3, 3)]
 	[InlineData (5, 5)]
 	[InlineData (4, 0)]
-	public void SavedBotsAreEnabled (int saved, int active)
+	public void BotsChosenOnTheMenuJoinTheLevel (int chosen, int active)
 	{
-		Play.Start (Map, ("Bots", saved));
-		Play.Run ("wait 0.1");
+		const string Menu = "click MainMenu_Script BtnController ";
+		Play.Start ("Menu");
+		string output = Play.Run ("wait 0.1", Menu + "Play", "wait 0.6", Menu + "Bots " + chosen, Menu + "Bot Selection Next", Menu + "BulletNext",
+			"click PlayerSelection_Script BtnController Play", "wait 1.6", "click LevelSelection_Script BtnController LevelSelection1", "wait 2.2");
+		Assert.Contains ("scene: " + Map, output);
 		Assert.Equal (active, Enumerable.Range (1, 5).Count (i => Play.Shows ("bot" + i)));
 	}
 
