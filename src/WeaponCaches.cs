@@ -527,9 +527,9 @@ public class WeaponCaches : MonoBehaviour
 					PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") - HealthPrice[HealthIndex]);
 					buyAlert.text = "Buy Successfully!";
 					PlayerPrefs.SetInt ("isHealth" + HealthIndex + "Purchased", 1);
-					// Tier 0 sets Health to exactly 10, while tiers 1 and 2 add to the current
-					// value; buying 0, then 1, then 2 gives 10, then 40, then 90.
-					PlayerPrefs.SetInt ("Health", 10);
+					// Each tier adds to the current value, in whatever order they are bought:
+					// buying 0, then 1, then 2 gives 10, then 40, then 90.
+					PlayerPrefs.SetInt ("Health", PlayerPrefs.GetInt ("Health") + 10);
 					HealthText [HealthIndex].text = "Purchased";
 					Invoke ("HideAlert", 1f);
 					FindButtonClickedName (clickedGameObject);

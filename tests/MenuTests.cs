@@ -260,13 +260,13 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void HealthTiersSetThenAddToHealth ()
+	public void HealthTiersAddToHealthInAnyOrder ()
 	{
-		Play.Start ("Menu", ("FirstTimeCoins", 1), ("TotalCoins", 3500), ("Health", 99));
+		Play.Start ("Menu", ("FirstTimeCoins", 1), ("TotalCoins", 3500));
 		Play.Run ("wait 0.1", Menu + "Attachments", Shop + "Btn_Controller Health", "wait 0.1");
-		Play.Run (Shop + "PurchaseHealths 0");
-		Assert.Equal (10, PlayerPrefs.GetInt ("Health"));
 		Play.Run (Shop + "PurchaseHealths 1", Shop + "PurchaseHealths 2");
+		Assert.Equal (80, PlayerPrefs.GetInt ("Health"));
+		Play.Run (Shop + "PurchaseHealths 0");
 		Assert.Equal (90, PlayerPrefs.GetInt ("Health"));
 		Assert.Equal (0, Play.Coins);
 	}
