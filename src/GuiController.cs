@@ -131,7 +131,7 @@ public class GuiController : MonoBehaviour
 	{
 		// Unity's bool conversion of an object is false when it is missing or destroyed, which
 		// skips the HUD refresh.
-		if( (bool)timeBonusText )
+		if( timeBonusText )
 		{
 			healthIMage.fillAmount = healthValue;
 			timeBonusText.text=MissionComplete.timeBonus+""+string.Empty;
@@ -200,7 +200,7 @@ public class GuiController : MonoBehaviour
 	
 		// GameObject.Find returns only active objects, so each block runs only while its panel is
 		// on screen.
-		if((bool)GameObject.Find("PausePanel"))
+		if(GameObject.Find("PausePanel"))
 		{
 			
 			if(btnName == "Resume")
@@ -223,7 +223,7 @@ public class GuiController : MonoBehaviour
 			}
 		}
 		
-		if((bool)GameObject.Find("GameOverPanel"))
+		if(GameObject.Find("GameOverPanel"))
 		{
 			
 			if(btnName == "Restart")
@@ -246,7 +246,7 @@ public class GuiController : MonoBehaviour
 			}
 		}
 		
-		if((bool)GameObject.Find("MissionCompletePanel"))
+		if(GameObject.Find("MissionCompletePanel"))
 		{			
 			if(btnName == "Next")
 			{

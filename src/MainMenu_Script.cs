@@ -228,7 +228,7 @@ public class MainMenu_Script : MonoBehaviour
 		Time.timeScale=1;		
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			if((bool)GameObject.Find("Menu"))
+			if(GameObject.Find("Menu"))
 			{
 				exitPanel.SetActive(true);
 			}
