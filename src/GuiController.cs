@@ -134,9 +134,9 @@ public class GuiController : MonoBehaviour
 		if( timeBonusText )
 		{
 			healthIMage.fillAmount = healthValue;
-			timeBonusText.text=MissionComplete.timeBonus+""+string.Empty;
-			missionBonusText.text=MissionComplete.missionCompleteBonus+""+string.Empty;
-			totalScoreText.text=PlayerPrefs.GetInt("TotalCoins")+""+string.Empty;
+			timeBonusText.text=MissionComplete.timeBonus+"";
+			missionBonusText.text=MissionComplete.missionCompleteBonus+"";
+			totalScoreText.text=PlayerPrefs.GetInt("TotalCoins")+"";
 			
 			string timeString=null;
 			// Example: timeCount 125.7 gives 2 minutes and 5 seconds, shown "02:05". The fixed
@@ -165,7 +165,7 @@ public class GuiController : MonoBehaviour
 			remain=GameController.TotalEnemies - (GameObject.FindGameObjectsWithTag("Flesh").Length);
 			enemiesText.text=GameController.TotalEnemies+"/"+remain;	
 			
-			Debug.Log(string.Empty+GameController.TotalEnemies+"/"+remain);
+			Debug.Log(GameController.TotalEnemies+"/"+remain);
 		}
 		GameManager ();
 		
@@ -218,7 +218,7 @@ public class GuiController : MonoBehaviour
 			{
 				Time.timeScale=1;
 				SliderController.dogSelection=false;
-				PlayerSelection_Script.loadedLevelName=string.Empty+"Menu";
+				PlayerSelection_Script.loadedLevelName="Menu";
 				loadingPanel.SetActive(true);
 			}
 		}
@@ -234,14 +234,14 @@ public class GuiController : MonoBehaviour
 			}else if(btnName == "Menu")
 			{
 				SliderController.dogSelection=false;
-				PlayerSelection_Script.loadedLevelName=string.Empty+"Menu";
+				PlayerSelection_Script.loadedLevelName="Menu";
 				loadingPanel.SetActive(true);
 				
 			}
 			else if(btnName == "DogSelection")
 			{
 				SliderController.dogSelection=true;
-				PlayerSelection_Script.loadedLevelName=string.Empty+"Menu";
+				PlayerSelection_Script.loadedLevelName="Menu";
 				loadingPanel.SetActive(true);
 			}
 		}
@@ -258,14 +258,14 @@ public class GuiController : MonoBehaviour
 			}else if(btnName == "Menu")
 			{
 				SliderController.dogSelection=false;
-				PlayerSelection_Script.loadedLevelName=string.Empty+"Menu";
+				PlayerSelection_Script.loadedLevelName="Menu";
 				loadingPanel.SetActive(true);
 				
 			}
 			else if(btnName == "DogSelection")
 			{
 				SliderController.dogSelection=true;
-				PlayerSelection_Script.loadedLevelName=string.Empty+"Menu";
+				PlayerSelection_Script.loadedLevelName="Menu";
 				loadingPanel.SetActive(true);
 			}
 			
