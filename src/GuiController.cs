@@ -39,7 +39,7 @@ public class GuiController : MonoBehaviour
 	public	Text	enemiesText;
 
 	bool isMissionCompleteApear;
-	int remain;
+	int killed;
 
 	public static bool pause = false;
 
@@ -162,10 +162,10 @@ public class GuiController : MonoBehaviour
 			
 			// Counts killed enemies: the start total minus those still tagged "Flesh". The text
 			// shows total/killed.
-			remain=GameController.TotalEnemies - (GameObject.FindGameObjectsWithTag("Flesh").Length);
-			enemiesText.text=GameController.TotalEnemies+"/"+remain;	
+			killed=GameController.TotalEnemies - (GameObject.FindGameObjectsWithTag("Flesh").Length);
+			enemiesText.text=GameController.TotalEnemies+"/"+killed;	
 			
-			Debug.Log(GameController.TotalEnemies+"/"+remain);
+			Debug.Log(GameController.TotalEnemies+"/"+killed);
 		}
 		GameManager ();
 		
