@@ -31,8 +31,7 @@ public class MainMenu_Script : MonoBehaviour
 
 	void Start () {
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
-		// -1 is Unity's SleepTimeout.NeverSleep, keeping the screen on.
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		GoogleMobileAdsDemoScript.instance.RequestBanner ();
 
 		// The 1500 coin gift is given only once, guarded by the FirstTimeCoins flag.

@@ -1,7 +1,7 @@
 // Stand-in for Unity's runtime services: Time, PlayerPrefs (kept in PlayerPrefs.txt), Application
-// and SceneManager (scene loads at the end of the frame), Screen, Input, Debug (standard error),
-// WaitForSeconds, and the components that only keep state here: Light, Animation, AudioSource,
-// AudioClip and Camera.
+// and SceneManager (scene loads at the end of the frame), Screen and SleepTimeout, Input, Debug
+// (standard error), WaitForSeconds, and the components that only keep state here: Light,
+// Animation, AudioSource, AudioClip and Camera.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -103,6 +103,11 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int sleepTimeout;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public enum KeyCode { Escape }
