@@ -85,8 +85,7 @@ public class MainMenu_Script : MonoBehaviour
 				break;
 
 		case "Rate":
-			string url = "https://play.google.com/store/apps/details?id=com.example.shooter";
-					Application.OpenURL(url);
+					Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.shooter");
 				break;
 		case "Bot Selection Next":
 					BotSelection.SetActive(false);
@@ -106,8 +105,7 @@ public class MainMenu_Script : MonoBehaviour
 					PlayerPrefs.SetInt("Bots",5);
 				break;
 		case "More":
-					string urlMore ="https://play.google.com/store/apps/developer?id=Example+Studio";
-					Application.OpenURL(urlMore);
+					Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
 				break;
 		case "Attachments":
 					AttachmentSystem.SetActive(true);
