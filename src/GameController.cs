@@ -122,8 +122,6 @@ public class GameController : MonoBehaviour
 			GoogleMobileAdsDemoScript.instance.RequestInterstitial ();
 		}
 
-		if (MainMenu_Script.adCountShow % 2 == 0) {
-		}
 		MainMenu_Script.adCountShow++;
 	}
 }
