@@ -13,7 +13,7 @@ public class GameOverDogMovemet : MonoBehaviour {
 
 	float rotationSpeed = 3f;
 	float moveSpeed = 2f;
-	float  number=1f;
+	float  waypoint=1f;
 	public bool waitToMove;
 	
 	void Start () 
@@ -54,9 +54,9 @@ public class GameOverDogMovemet : MonoBehaviour {
 
 	void DogMoveAfterGameOver()
 	{
-		// number picks the current waypoint: 1 heads to target1 and 2 to target2, flipping when
+		// waypoint is the current target: 1 heads to target1 and 2 to target2, flipping when
 		// closer than 1 unit.
-		if(number==1)
+		if(waypoint==1)
 		{
 			float dist1=(target1.position-this.transform.position).magnitude;
 			
@@ -78,7 +78,7 @@ public class GameOverDogMovemet : MonoBehaviour {
 			if(dist1<1)
 			{
 				
-				number=2;
+				waypoint=2;
 				
 				
 			}
@@ -86,7 +86,7 @@ public class GameOverDogMovemet : MonoBehaviour {
 			
 			
 		}
-		else if(number==2)
+		else if(waypoint==2)
 		{
 			float dist2=(target2.position-this.transform.position).magnitude;
 			
@@ -108,7 +108,7 @@ public class GameOverDogMovemet : MonoBehaviour {
 			if(dist2<1)
 			{
 				
-				number=1;
+				waypoint=1;
 				
 				
 			}
